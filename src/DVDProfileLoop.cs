@@ -156,6 +156,7 @@ namespace DVDProfileLoop
 			int i;
 			int[] chx = new int[3];
 			Progress progress = new Progress();
+			progress.KeyUp += MyKeyUp;
 
 			LabelForm.CreateControl();
 			progress.progressBar1.Value = 0;
@@ -776,6 +777,7 @@ namespace DVDProfileLoop
 			chx = new int[LabelForm.ProfileData.CheckedIndices.Count];
 			rowidx = 0;
 			Progress progress = new Progress();
+			progress.KeyUp += MyKeyUp;
 			progress.progressBar1.Maximum = Math.Max(pidcount, 1);
 			progress.progressBar1.Minimum = 0;
 			progress.progressBar1.Value = 0;
@@ -1245,10 +1247,9 @@ namespace DVDProfileLoop
 					}
 					break;
 				case 50: // Subtitles
-					XMLio.XMLFind(1, 1, xml, "Subtitle", "", ref audio);
-					// The first Subtitle value only sets the search position; the loop reads from
-					// scratch, so that first value is never added to profiledata.
-					scratch = xml.Substring(xml.IndexOf(audio) + audio.Length + "Subtitle".Length);
+					// The loop reads every Subtitle, in order, from the Subtitles element.
+					XMLio.XMLFind(1, 1, xml, "Subtitles", "", ref scratch);
+					audio = scratch;
 					while (audio != "")
 					{
 						XMLio.XMLFind(1, 1, scratch, "Subtitle", "", ref audio);
