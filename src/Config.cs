@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -30,9 +31,9 @@ namespace DVDProfileLoop
 			runflag = bool.Parse(v[0]);
 			tagValue = v[1];
 			calledProgram = v[2];
-			saveXML = (CheckState)System.Enum.Parse(typeof(CheckState), v[3]);
-			showBat = (CheckState)System.Enum.Parse(typeof(CheckState), v[4]);
-			CallProgram = (CheckState)System.Enum.Parse(typeof(CheckState), v[5]);
+			saveXML = (CheckState)Enum.Parse(typeof(CheckState), v[3]);
+			showBat = (CheckState)Enum.Parse(typeof(CheckState), v[4]);
+			CallProgram = (CheckState)Enum.Parse(typeof(CheckState), v[5]);
 		}
 	}
 }
