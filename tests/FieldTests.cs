@@ -64,6 +64,7 @@ public class FieldTests
         try
         {
             Assert.Equal(new[] { cover, Dir + "noimage.jpg", Dir + "noimage.jpg" }, new[] { 98, 99, 100 }.Select(k => Field(k, Alpha)));
+            Assert.True(File.Exists(Field(99, Alpha)));
         }
         finally
         {
