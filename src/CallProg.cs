@@ -56,11 +56,8 @@ namespace DVDProfileLoop
         string lpszClass,
         string lpszWindow);
 
-      /// <summary>
-      /// The window handle is typed as System.Reflection.Pointer rather than IntPtr.
-      /// </summary>
       [System.Runtime.InteropServices.DllImport("shell32", SetLastError = true)]
-      public static extern int ShellExecute(System.Reflection.Pointer hwin, string soperation,
+      public static extern int ShellExecute(IntPtr hwin, string soperation,
         string sprog, string sparms, string sdir, Int32 iflag);
 
       //SW_HIDE 	0

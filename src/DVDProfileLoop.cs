@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -822,7 +823,7 @@ namespace DVDProfileLoop
 				}
 			}
 			progress.progressBar1.Value = 0;
-			progress.Hide();
+			progress.Close();
 			Application.DoEvents();
 		}
 
@@ -875,8 +876,7 @@ namespace DVDProfileLoop
 		}
 		/// <summary>
 		/// Replaces %1, %2 and so on in msgbody with the checked field values, in the order of the
-		/// checked list. Replacing %1 also hits the start of %10 when ten or more fields are
-		/// checked.
+		/// checked list.
 		/// </summary>
 		public void SubstituteProfileData(ref string msgbody, ref IDVDInfo dvdid, int discNo)
 		{
@@ -893,7 +893,7 @@ namespace DVDProfileLoop
 				if (quotes) {
 					profiledata = "\"" + profiledata + "\"";
 				}
-				msgbody = msgbody.Replace("%" + (i+1).ToString(), profiledata);
+				msgbody = Regex.Replace(msgbody, "%" + (i+1).ToString() + "(?![0-9])", m => profiledata);
 				Application.DoEvents();
 			}
 		}
@@ -1195,7 +1195,7 @@ namespace DVDProfileLoop
 					profiledata = dvdid.GetVideoStandard() == 1 ? "true" : "false";
 					break;
 				case 39: // AVCHD
-					profiledata = dvdid.GetFormatAnamorphic() ? "true" : "false";
+					XMLio.XMLFind(1, 1, xml, "FormatAVCHD", "", ref profiledata);
 					break;
 				case 40://FormatWidescreen
 					profiledata = dvdid.GetFormatWidescreen() ? "true" : "false";
@@ -1348,7 +1348,7 @@ namespace DVDProfileLoop
 					break;
 				case 72: // Tags
 					profiledata = "";
-					XMLio.XMLFind(0, 1, xml, "Tags", "", ref tagname);
+					XMLio.XMLFind(2, 1, xml, "Tags", "Tag Name", ref tagname);
 					if (tagname != "")
 					{
 						// Skips past the first "Tag Name" match plus the length of the value just

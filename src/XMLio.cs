@@ -177,11 +177,9 @@ public class XMLio
 
       if (left >= 0)
       {
-        // The search for rs starts one character past the end of ls, so a closing token right
-        // after ls is skipped and a value must be at least one character long.
-        right = xmltext.IndexOf(rs, left + ls.Length + 1);
+        right = xmltext.IndexOf(rs, left + ls.Length);
 
-        // Requires a non-empty span; with no rs found right is -1, so found stays empty.
+        // An empty span or no rs found (right is -1) leaves found empty.
         if (right > left + ls.Length)
         {
           found = xmltext.Substring(left + ls.Length, right - left - ls.Length);

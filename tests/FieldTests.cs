@@ -44,7 +44,7 @@ public class FieldTests
     public void SingleFieldsComeFromTheProfile()
     {
         Assert.Equal(new[] { Alpha, "7321900112233", "1", "Alpha Movie", "Alpha", "4", "3", "2.35" }, new[] { 5, 7, 12, 8, 9, 15, 16, 20 }.Select(k => Field(k, Alpha)));
-        Assert.Equal(new[] { "false", "true", "false", "true", "false", "true", "true", "false" }, new[] { 21, 22, 27, 29, 30, 38, 80, 81 }.Select(k => Field(k, Alpha)));
+        Assert.Equal(new[] { "false", "true", "false", "true", "false", "true", "true", "false", "false" }, new[] { 21, 22, 27, 29, 30, 38, 80, 81, 39 }.Select(k => Field(k, Alpha)));
         Assert.Equal(new[] { "true", "true", "false", "2" }, new[] { 27, 37, 38, 74 }.Select(k => Field(k, Beta)));
         Assert.Equal(new[] { "$19.99", "USD", "Keep Case", "Drama, Comedy", "United Kingdom", "$9.99", "Corner Shop" }, new[] { 33, 34, 32, 36, 47, 64, 63 }.Select(k => Field(k, Alpha)));
         Assert.Equal(new[] { "2", "Main feature", "DVD-9", "Scratched", "true", "Bob Ray", "2025-01-31" }, new[] { 52, 53, 54, 58, 59, 67, 68 }.Select(k => Field(k, Alpha)));
@@ -112,6 +112,8 @@ public class FieldTests
         XMLio.XMLFind(4, 1, xml, "Title", "", ref found);
         Assert.Equal("", found);
         XMLio.getInBetween("<a>", "</a>", "<a></a>", ref found);
+        Assert.Equal("", found);
+        XMLio.XMLFind(0, 1, "<User First=\"\" Last=\"Lee\" />", "User", "First", ref found);
         Assert.Equal("", found);
     }
 
