@@ -936,9 +936,9 @@ namespace DVDProfileLoop
 			string acont = "";
 			string atype = "";
 
-			bool bool52, bool51, bool50;
+			bool hd1080p, media3D, media4K;
 
-			dvdid.GetMediaTypes(out bool52, out bool51, out bool50);
+			dvdid.GetMediaTypes(out hd1080p, out media3D, out media4K);
 			discCnt = dvdid.GetDiscCount();
 
 			// A discNo beyond the profile's disc count leaves every disc field empty and reports a
@@ -1163,13 +1163,13 @@ namespace DVDProfileLoop
 					profiledata = edition;
 					break;
 				case 29: // 1080P media type
-					profiledata = bool52 ? "true" : "false";
+					profiledata = hd1080p ? "true" : "false";
 					break;
 				case 30: // 3D media type
-					profiledata = bool51 ? "true" : "false";
+					profiledata = media3D ? "true" : "false";
 					break;
 				case 31: // 4K media type
-					profiledata = bool50 ? "true" : "false";
+					profiledata = media4K ? "true" : "false";
 					break;
 				case 32: // Case Type
 					XMLio.XMLFind(1, 1, xml, "CaseType", "F", ref profiledata);
