@@ -458,7 +458,7 @@ namespace DVDProfileLoop
 				// Conditions are joined with AND. Only owned profiles are read, and tag matching
 				// is done by hand below.
 				icf.SetJoinWithOr(false); // Join with AND functionality since Tags is multi-val
-				icf.AddCondition((ushort)0, (ushort)0, "Owned");
+				icf.AddCondition(0, 0, "Owned");
 				pids = (object[])DVDProfilerAPI.GetFilteredProfileIDs(icf);
 				profilecount = pids.Length;
 				TagForm.SetBounds(0, 0, 0, 0, BoundsSpecified.Location);
@@ -572,7 +572,6 @@ namespace DVDProfileLoop
 								}
 								args = "";
 								runmode = 0;
-								int dc = dvdid.GetDiscCount();
 								SetUpRunCounters(runmode, j, ref i, ref chx1);
 
 								BuildProfileArgs(ref args, ref dvdid, idisc);
@@ -835,17 +834,13 @@ namespace DVDProfileLoop
 		{
 			string profiledata = "";
 			int[] chx;
-			int rowidx = 0;
-			// quotes carries over between fields because GetProfileData only ever sets it to
-			// false. Once a field clears it, later fields are quoted only when their content needs
-			// it.
+			// quotes starts false and GetProfileData only ever sets it to false, so a value is
+			// quoted only when its content needs it.
 			bool quotes = false;
 
 			//Build picture and arg string
 			chx = new int[LabelForm.ProfileData.CheckedIndices.Count];
 			LabelForm.ProfileData.CheckedIndices.CopyTo(chx, 0);
-			rowidx = 0;
-			rowidx++;
 
 			for (int i = 0; i < chx.Length; i++)
 			{
@@ -867,7 +862,6 @@ namespace DVDProfileLoop
 						{
 							args += " " + profiledata;
 						}
-						rowidx++;
 						Application.DoEvents();
 					}
 				}
@@ -1225,8 +1219,7 @@ namespace DVDProfileLoop
 					XMLio.XMLFind(1, 1, xml, "AudioTrack", "", ref audio);
 					XMLio.XMLFind(1, 1, audio, "AudioContent", "", ref acont);
 					XMLio.XMLFind(1, 1, audio, "AudioFormat", "", ref atype);
-					// The duplicate assignment has the same effect as a single one.
-					profiledata = profiledata = "'" + acont + " - " + atype + "'";
+					profiledata = "'" + acont + " - " + atype + "'";
 					// Cuts xml to the text after the first AudioTrack value so the loop finds the
 					// next track; the offset adds the tag-name length to step past the closing
 					// element name.
