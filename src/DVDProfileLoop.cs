@@ -762,7 +762,8 @@ namespace DVDProfileLoop
 
 		/// <summary>
 		/// Fills the preview list with one header row per profile and one "%n = value" row per
-		/// checked field. Every value is quoted here because quotes starts as true.
+		/// checked field. quotes starts as true, so values are quoted until a field clears it, such
+		/// as the profile ID; after that only when their content needs it.
 		/// </summary>
 		public void ProfileArgsPreview(int pidcount)
 		{
